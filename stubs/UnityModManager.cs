@@ -1,5 +1,5 @@
-// Stand-in for the mod manager (UnityModManagerNet): the mod entry it hands to a mod, and its
-// loading of a mod from the mod's Info.json, with one frame of the game's loop per typed line.
+// Stand-in for the mod manager (UnityModManagerNet): it loads a mod from its Info.json, then
+// runs one frame of the game per typed line.
 using System;
 using System.IO;
 using System.Reflection;
@@ -43,9 +43,9 @@ namespace UnityModManagerNet
             return entry;
         }
 
-        static void Main(string[] args)
+        static void Main()
         {
-            var entry = Load(args.Length > 0 ? args[0] : AppDomain.CurrentDomain.BaseDirectory);
+            var entry = Load(AppDomain.CurrentDomain.BaseDirectory);
             string line;
             while ((line = Console.ReadLine()) != null)
             {

@@ -48,6 +48,9 @@ namespace EmulateDate.Tests
 
             SetDate(2020, 4, 31);
             Assert.Equal(new DateTime(2020, 5, 1), DateTime.Now.Date);
+
+            SetDate(2020, 200000, 1);
+            Assert.Equal(DateTime.UtcNow.ToLocalTime().Date, DateTime.Now.Date);
         }
 
         [Fact]
