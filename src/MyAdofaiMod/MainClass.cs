@@ -36,16 +36,16 @@ namespace MyAdofaiMod
             GUILayout.Label("Year");
             // A failed parse keeps the previous value, so clearing or mistyping a field snaps it
             // back.
-            if (int.TryParse(GUILayout.TextField(year.ToString()), out int num1))
-                year = num1;
+            if (int.TryParse(GUILayout.TextField(year.ToString()), out int newYear))
+                year = newYear;
             GUILayout.Label("Month");
 
-            if (int.TryParse(GUILayout.TextField(month.ToString()), out int num2))
-                month = num2;
+            if (int.TryParse(GUILayout.TextField(month.ToString()), out int newMonth))
+                month = newMonth;
             GUILayout.Label("Day");
 
-            if (int.TryParse(GUILayout.TextField(day.ToString()), out int num3))
-                day = num3;
+            if (int.TryParse(GUILayout.TextField(day.ToString()), out int newDay))
+                day = newDay;
 
             if (GUILayout.Button("April Fools"))
             {
