@@ -5,7 +5,7 @@ namespace EmulateDate
     internal static class Patches
     {
 		[HarmonyPatch(typeof(System.DateTime), nameof(System.DateTime.Now), MethodType.Getter)]
-		static class ExamplePatch
+		static class NowPatch
 		{
 			public static void Postfix(ref System.DateTime __result)
 			{
